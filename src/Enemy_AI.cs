@@ -466,30 +466,30 @@ public class Enemy_AI : MonoBehaviour {
 			Singleton<Game_Controller>.Instance.ref_gpButtonsHandler.Active_Shooter();
 		}
 	}
-	float dist ;
+	float dist = float.PositiveInfinity ;
 	// Update is called once per frame
 	void Update () {
-		if (is_Died) {
-			return ;
-		}
 		if (ref_enemyStatus.Equals (enemyStatus.death) && PlayerPrefs.GetInt ("effect",0) == 0 && PlayerPrefs.GetInt ("resetstate",0) ==0) 
 		{
 			effect_camera.SetActive (true);
 			effect_camera.gameObject.GetComponent<Camera> ().gameObject.transform.LookAt (gameObject.transform);
 			Singleton<Game_Controller>.Instance.ref_gpButtonsHandler.DeactiveAll();
 			Singleton<Game_Controller>.Instance.ref_gpButtonsHandler.PlayerCar.gameObject.GetComponent<Rigidbody>().isKinematic = true;
-			Singleton<Game_Controller>.Instance.ref_UIController.fireReleased() ;
+			Singleton<Game_Controller>.Instance.ref_UIController.weapon_Fire_UP() ;
 
 			Singleton<Game_Controller>.Instance.ref_gpButtonsHandler.ref_player_weapon.gameObject.GetComponent<PlayerWeapons> ().enabled = true;
 			PlayerPrefs.SetInt ("resetstate",1);
 			Invoke ("changeThem",4.5f);
 		}
+		if (is_Died) {
+			return ;
+		}
 		if (PlayerPrefs.GetInt ("resetstate",0) == 1) {
 			Singleton<Game_Controller>.Instance.ref_gpButtonsHandler.PlayerCar.gameObject.GetComponent<Rigidbody>().isKinematic = true ;
 		}
 
-		// dist starts at 0 and is measured only after the level has run for one second. The alert
-		// check below uses whatever value it holds.
+		// dist starts at infinity and is measured only after the level has run for one second, so
+		// the alert check below waits for a measured distance.
 		if (Time.timeSinceLevelLoad > 1) {
 			dist = Vector3.Distance (base.transform.position, Singleton<Game_Controller>.Instance.ref_Scene_Controller.get_Player_hit_PT().position);
 		}
@@ -678,8 +678,8 @@ public class Enemy_AI : MonoBehaviour {
 	}
 	void emeyDied ()
 	{
-		// is_Died is set first, so Update and every pending Invoke callback return early from now
-		// on.
+		// is_Died is set first, so every pending Invoke callback returns early from now on; Update
+		// does too, after its first-kill block.
 		is_Died = true;
 		if (ref_enemyStatus.Equals (enemyStatus.death)) {
 			return ; 

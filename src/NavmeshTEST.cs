@@ -37,7 +37,7 @@ public class NavmeshTEST : MonoBehaviour
 	void finD_A_WAY(){
 		Vector3 point;
 		if (RandomPoint (transform.position, range, out point)) {
-			if (ref_agent.hasPath) {
+			if (!ref_agent.hasPath) {
 				ref_agent.SetDestination (ref_valid_POS);
 			}
 		} 

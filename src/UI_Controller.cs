@@ -224,7 +224,7 @@ public class UI_Controller : MonoBehaviour {
 
 	IEnumerator butttonClick(string btn_name)
 	{
-		yield return new WaitForSeconds(0.1f);
+		yield return new WaitForSecondsRealtime(0.1f);
 
 		switch (btn_name) {
 		case "Pause":

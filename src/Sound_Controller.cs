@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Sound_Controller : MonoBehaviour
+{
+	public AudioClip ref_cage_HIT;
+
+	public void cage_HITSound ()
+	{
+		GetComponent<AudioSource> ().PlayOneShot (ref_cage_HIT);
+	}
+}
