@@ -7,9 +7,10 @@ public class DamageSplash : MonoBehaviour {
 
 	void OnEnable () {
 		for (int i = 0; i < rf_imgs.Length; i++) {
+			rf_imgs [i].GetComponent<Image> ().CrossFadeAlpha (1f, 0f, true);
 			rf_imgs [i].GetComponent<Image> ().CrossFadeAlpha (0.1f, 3f, true);
 		}
-		// Fades toward 0.1 alpha over 3 unscaled seconds, but is disabled after 2.
+		// Starts from full alpha and fades toward 0.1 over 3 unscaled seconds, but is disabled after 2.
 		Invoke ("DisableMe", 2f);
 	}
 	

@@ -146,6 +146,7 @@ public class Enemy_AI : MonoBehaviour {
 		{
 			hit.position = ref_default_Pt.position;
 		}
+		isvalidPath = false ; 
 		if (ref_agent.CalculatePath (hit.position, path)) {
 			switch (path.status) {
 			case NavMeshPathStatus.PathComplete :
@@ -198,6 +199,7 @@ public class Enemy_AI : MonoBehaviour {
 		{
 			hit.position = ref_default_Pt.position;
 		}
+		isvalidPath = false ; 
 		if (ref_agent.CalculatePath (hit.position, path)) {
 			switch (path.status) {
 			case NavMeshPathStatus.PathComplete :
@@ -247,6 +249,7 @@ public class Enemy_AI : MonoBehaviour {
 			hit.position = ref_default_Pt.position;
 		}
 
+		isvalidPath = false ; 
 		if (ref_agent.CalculatePath (hit.position, path)) {
 			switch (path.status) {
 			case NavMeshPathStatus.PathComplete :

@@ -10,7 +10,7 @@ public class Image_Fader : MonoBehaviour {
 	private int sprite_Index=0;
 
 	/// <summary>
-	/// Each enable shows the next sprite, wrapping after the last, then fades it out.
+	/// Each enable shows the next sprite, wrapping after the last, then fades it out from full alpha.
 	/// </summary>
 	void OnEnable () {
 		GetComponent<Image> ().sprite = ref_imgs [sprite_Index];
@@ -23,6 +23,7 @@ public class Image_Fader : MonoBehaviour {
 
 	IEnumerator DamgeFade()
 	{
+		GetComponent<Image> ().CrossFadeAlpha (1, 0, false);
 		GetComponent<Image> ().CrossFadeAlpha (0, fade_duration, false);
 		yield return new WaitForSeconds (fade_duration);
 		gameObject.SetActive (false);

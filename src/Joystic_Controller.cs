@@ -41,11 +41,13 @@ public class Joystic_Controller : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// There is no name check here, so the end of any joystick drag clears all holds. This is the
-	/// only place sprintHold is reset.
+	/// The end of a drag on the player's joystick clears all holds; other joysticks are ignored.
 	/// </summary>
 	void On_JoystickMoveEnd(MovingJoystick move)
 	{
+		if (move.joystickName != "MovingPlayer") {
+			return;
+		}
 		ref_input.leftHold = false;
 		ref_input.rightHold = false;
 		ref_input.forwardHold = false;
@@ -58,6 +60,8 @@ public class Joystic_Controller : MonoBehaviour {
 		// Drags on other joysticks are ignored.
 		if (move.joystickName == "MovingPlayer") {
 
+			// Each drag starts from no hold, so a stick back in the dead zone stops the player.
+			On_JoystickMoveEnd (move);
 			//---------------------------------------
 			//USED FOR FORWARD AND BACK WALK. ONLY Y AXIS
 			if (move.joystickAxis.y > minY && move.joystickAxis.y < maxY) {

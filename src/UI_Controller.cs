@@ -125,7 +125,9 @@ public class UI_Controller : MonoBehaviour {
 	}
 	void DeActive_Damage_Splash()
 	{
-		ref_painObj.SetActive (false);
+		if (ref_painObj != null) {
+			ref_painObj.SetActive (false);
+		}
 		Debug.Log ("Deactiveatedddddddddddddddddddddddddddddddd");
 	}
 

@@ -23,6 +23,9 @@ public class EffectTests : SceneTest
 		Assert.True (go.activeSelf);
 		Do ("wait 0.12");
 		Assert.False (go.activeSelf);
+		go.SetActive (true);
+		Do ("wait 1");
+		Assert.Equal (0.7f, image.alpha, 2);
 	}
 
 	[Fact]
@@ -36,7 +39,8 @@ public class EffectTests : SceneTest
 			go.SetActive (true);
 			Assert.Equal (sprite, image.sprite.name);
 			Do ("wait 0.5");
-			Assert.True (go.activeSelf && image.alpha < 1);
+			Assert.True (go.activeSelf);
+			Assert.Equal (0.5f, image.alpha, 1);
 			Do ("wait 0.52");
 			Assert.False (go.activeSelf);
 		}

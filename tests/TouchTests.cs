@@ -9,6 +9,8 @@ public class TouchTests : SceneTest
 		var input = Get<InputControl> ("Game_Controls");
 		Do ("joystick MovingPlayer 0 0.5");
 		Assert.Equal ((true, false, false), (input.forwardHold, input.backHold, input.sprintHold));
+		Do ("joystick MovingPlayer 0 0.9", "joystick MovingPlayer 0.5 0.05");
+		Assert.Equal ((false, false, true), (input.forwardHold, input.sprintHold, input.leftHold));
 		Do ("joystick MovingPlayer -0.9 -0.5");
 		Assert.Equal ((false, true, true, false, true), (input.forwardHold, input.backHold, input.rightHold, input.leftHold, input.sprintHold));
 		Do ("joystick-end MovingPlayer");
