@@ -494,7 +494,7 @@ public class Enemy_AI : MonoBehaviour {
 		// dist starts at infinity and is measured only after the level has run for one second, so
 		// the alert check below waits for a measured distance.
 		if (Time.timeSinceLevelLoad > 1) {
-			dist = Vector3.Distance (base.transform.position, Singleton<Game_Controller>.Instance.ref_Scene_Controller.get_Player_hit_PT().position);
+			dist = Vector3.Distance (transform.position, Singleton<Game_Controller>.Instance.ref_Scene_Controller.get_Player_hit_PT().position);
 		}
 		if (dist <= alert_Threshold) {
 			alert_Enemy (false);
@@ -524,7 +524,7 @@ public class Enemy_AI : MonoBehaviour {
 				set_Enemy_Target(get_PetrolingPOS ());
 			}
 
-			if (Vector3.Distance (current_Target, base.transform.position) < 2f) 
+			if (Vector3.Distance (current_Target, transform.position) < 2f) 
 			{
 				if (ref_enemyStatus.Equals (enemyStatus.petroling)) 
 				{
@@ -550,7 +550,7 @@ public class Enemy_AI : MonoBehaviour {
 
 			// Attack cycle: one damgae_per_hit per approach, then a 4 s pause. fake_Target then
 			// runs to a random point, and reaching it leads back to a chase at player_chase_speed.
-			if (Vector3.Distance (current_Target, base.transform.position) < attacking_Dist) {
+			if (Vector3.Distance (current_Target, transform.position) < attacking_Dist) {
 				if (ref_enemyStatus.Equals (enemyStatus.chasing)) 
 				{
 					ref_agent.Stop () ; 
@@ -589,7 +589,7 @@ public class Enemy_AI : MonoBehaviour {
 				Target_nonAttacking();
 			}
 				
-			if (Vector3.Distance (current_Target, base.transform.position) < attacking_Dist)
+			if (Vector3.Distance (current_Target, transform.position) < attacking_Dist)
 			{
 				if (ref_enemyStatus.Equals (enemyStatus.chasing)) 
 				{
@@ -702,7 +702,7 @@ public class Enemy_AI : MonoBehaviour {
 		Destroy (gameObject , 5 ); 
 
 		Singleton<Game_Controller>.Instance.ref_Scene_Controller.animated_score.SetActive(true);
-		Singleton<Game_Controller>.Instance.ref_Scene_Controller.animated_score.GetComponent<UnityEngine.UI.Text>().text = string.Empty+death_score;
+		Singleton<Game_Controller>.Instance.ref_Scene_Controller.animated_score.GetComponent<UnityEngine.UI.Text>().text = death_score.ToString ();
 		Invoke("AddingScoreEeffect",0.8f);
 	}
 	public int death_score;
@@ -710,6 +710,6 @@ public class Enemy_AI : MonoBehaviour {
 	{
 		Singleton<Game_Controller>.Instance.ref_Scene_Controller.animated_score.SetActive(false);
 		Singleton<Game_Controller>.Instance.ref_Scene_Controller.ref_gameplay_score += death_score;
-		Singleton<Game_Controller>.Instance.ref_Scene_Controller.static_score.text = string.Empty+Singleton<Game_Controller>.Instance.ref_Scene_Controller.ref_gameplay_score;
+		Singleton<Game_Controller>.Instance.ref_Scene_Controller.static_score.text = Singleton<Game_Controller>.Instance.ref_Scene_Controller.ref_gameplay_score.ToString ();
 	}
 }
