@@ -26,8 +26,8 @@ public class Smooth_Camera_Movement : MonoBehaviour {
 			sensitivityY = 15F;
 		}
 		
-		scwidth = (float)Screen.width; 
-		scheight = (float)Screen.height;
+		scwidth = Screen.width; 
+		scheight = Screen.height;
 		// The aim area covers the left 70% of the screen: a 1920 px width gives 960 + 384 = 1344.
 		scwidth = scwidth / 2 + ((scwidth / 5f));
 		
